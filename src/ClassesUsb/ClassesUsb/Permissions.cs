@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace ClassesUsb
+namespace TempReport.API
 {
      [Flags]
         public enum Permissions

@@ -10,22 +10,55 @@ public class Optional:Attribute
 {
 }
 
-public class SerializedType : Attribute
+public class SerializedTypeAttribute : Attribute
 {
     public Coding Type;
     public int Length;
 
-    public SerializedType(Coding type)
+    public SerializedTypeAttribute(Coding type)
     {
 	Type = type;
 	Length = 0;
     }
 
-    public SerializedType(Coding type,int length)
+    public SerializedTypeAttribute(Coding type,int length)
     {
 	Type = type;
 	Length = length;
     }
+
+    public SerializedTypeAttribute(Coding type, params object[] args)
+    {
+	Type = type;
+	Length = (args.Length > 0) ? (int)args[0] : 0;
+    }
+}
+
+public enum Coding
+{
+    Byte,
+    BooleanByte,
+    BooleanBit,
+    Bits1,
+    Bits2,
+    Bits3,
+    Bits4,
+    Bits5,
+    Bits6,
+    Bits7,
+    Integer2,
+    Integer3,
+    Integer4,
+    Integer6,
+    DateTime01012001,
+    NullableDateTime01012001,
+    ReservedBytes,
+    Bytes,
+    LengthAndBytes,
+    Length2AndBytes,
+    Struct,
+    Array,
+    Dictionary
 }
 
 public class Serializer
@@ -33,7 +66,7 @@ public class Serializer
 	class SerializedEntry
 	{
 	    public string Name;
-	    public SerializedType Type;
+	    public SerializedTypeAttribute Type;
 	    public object Value;
 	    public Type FieldType;
 	    public MemberTypes MemberType;
@@ -73,12 +106,12 @@ public class Serializer
 	    {
 		//all serialized type attributes for this member field or property
 		foreach (object attr in mi.GetCustomAttributes(true))
-		    if (attr is SerializedType)
+		    if (attr is SerializedTypeAttribute)
 		    {
 			// serialized field or property
 			SerializedEntry entry = new SerializedEntry();
 			entry.Name = mi.Name;
-			entry.Type = attr as SerializedType;
+			entry.Type = attr as SerializedTypeAttribute;
 			entry.FieldType = mi.DeclaringType;
 			entry.MemberType = mi.MemberType;
 			entry.Member =  mi;
@@ -421,7 +454,7 @@ public class BitReader : IDisposable
 	}
 }
 
-	private static void toBytes(ref BitAgregator result,Coding typeCoding, Type fieldType, SerializedType SerType, object obj)
+	private static void toBytes(ref BitAgregator result,Coding typeCoding, Type fieldType, SerializedTypeAttribute SerType, object obj)
 	{
 switch(typeCoding)
  {
@@ -451,7 +484,7 @@ case Coding.Dictionary:
 			object valueValue = values.Current;
 
 			MemberInfo mi = valueEnumType.GetMember(Enum.GetName(valueEnumType, enumValue))[0];
-			SerializedType serType = (SerializedType)mi.GetCustomAttributes(typeof(SerializedType), false)[0];
+			SerializedTypeAttribute serType = (SerializedTypeAttribute)mi.GetCustomAttributes(typeof(SerializedTypeAttribute), false)[0];
 
 			ObjectType dictType = (ObjectType)mi.GetCustomAttributes(typeof(ObjectType), false)[0];
 
@@ -748,7 +781,7 @@ default:
 		}
 	}
 
-	static bool ExtractTypeFromStream(SerializedType serType,Type fieldType,Coding coding,ref BitReader data, out object result)
+	static bool ExtractTypeFromStream(SerializedTypeAttribute serType,Type fieldType,Coding coding,ref BitReader data, out object result)
 	{
 	    switch(coding)
 	    {
@@ -766,12 +799,12 @@ default:
 			byte index = data.readByte();
 
 			MemberInfo mi = valueEnumType.GetMember(Enum.GetName(valueEnumType, index))[0];
-			object[] serTypes = mi.GetCustomAttributes(typeof(SerializedType), false);
+			object[] serTypes = mi.GetCustomAttributes(typeof(SerializedTypeAttribute), false);
 			object[] objTypes = mi.GetCustomAttributes(typeof(ObjectType), false);
 			
 			object value;
 
-			if (ExtractTypeFromStream(serTypes[0] as SerializedType, (objTypes[0] as ObjectType).type, (serTypes[0] as SerializedType).Type, ref data, out value))
+			if (ExtractTypeFromStream(serTypes[0] as SerializedTypeAttribute, (objTypes[0] as ObjectType).type, (serTypes[0] as SerializedTypeAttribute).Type, ref data, out value))
 			    dictionary.Add(Enum.Parse(valueEnumType,index.ToString()), value);
 		    }
 

@@ -97,7 +97,7 @@ namespace ClassesUsb
         {
             get
             {
-                if(Type == SensorType.None)
+                if(Type == SensorType.Disabled)
                     return false;
                 return true;
             }
