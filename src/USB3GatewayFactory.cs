@@ -99,13 +99,14 @@ namespace USB3GatewayFactory
             var iter = data.GetEnumerator();
             iter.MoveNext();
             bool exitWithoutMoveNext;
+            bool hasNext;
             do
             {
                 exitWithoutMoveNext = true;
                 switch (iter.Current)
                 {
                     case 0x1B:
-                        iter.MoveNext();
+                        hasNext = iter.MoveNext();
                         if (iter.Current == 0x1B)
                         {
                             result.Add(0x1B);
@@ -115,11 +116,11 @@ namespace USB3GatewayFactory
                         {
                             result.Add(0x1B);
                             result.Add(0x04);
-                            exitWithoutMoveNext = false;
+                            exitWithoutMoveNext = !hasNext;
                         }
                         break;
                     case (byte)'+':
-                        iter.MoveNext();
+                        hasNext = iter.MoveNext();
                         if (iter.Current == 0x2B)
                         {
                             result.Add(0x1B);
@@ -129,7 +130,7 @@ namespace USB3GatewayFactory
                         {
                             result.Add(0x1B);
                             result.Add(0x06);
-                            exitWithoutMoveNext = false;
+                            exitWithoutMoveNext = !hasNext;
                         }
                         break;
                     default:
@@ -169,7 +170,7 @@ namespace USB3GatewayFactory
         public override List<byte> SendMessage(string mac, List<byte> decodedMessage)
         {
             UserCanceledFlag = false;
-            List<byte> result = device.SendMessage(decodedMessage[0], decodedMessage[1], decodedMessage, ref UserCanceledFlag);
+            List<byte> result = device.SendMessage(decodedMessage[0], decodedMessage.Count > 1 ? decodedMessage[1] : (byte)0, decodedMessage, ref UserCanceledFlag);
 
             var stopwatch = Stopwatch.StartNew();
             do

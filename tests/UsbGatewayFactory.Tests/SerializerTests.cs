@@ -112,5 +112,23 @@ namespace UsbGatewayFactory.Tests
             Assert.Contains("    RSSI : +31 dBm\n", text);
             Assert.Contains("    SerialNumber : 1193046\n", text);
         }
+
+        // a library caller's own batch reply
+        public class BatchReply : SerializedStuct
+        {
+            [SerializedType(Coding.Dictionary)]
+            public Dictionary<BatchFields, object> Fields { get; set; }
+        }
+
+        [Fact]
+        public void DecodesBatchReplyFieldsThroughTheirObjectTypes()
+        {
+            var reply = SerializedStuct.fromString<BatchReply>("02" + "0E0202" + "0A0BB8");
+
+            var description = (SensorTypeFormat)reply.Fields[BatchFields.FLD_SNS1_DESCR];
+            Assert.Equal(SensorType.Temperature, description.Type);
+            Assert.Equal(DataFormat.TEMP_M100_P309, description.Format);
+            Assert.Equal(3000u, reply.Fields[BatchFields.FLD_BVOLT]);
+        }
     }
 }

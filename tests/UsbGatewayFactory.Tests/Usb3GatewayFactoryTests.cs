@@ -32,6 +32,13 @@ namespace UsbGatewayFactory.Tests
         }
 
         [Fact]
+        public void EncodeMessageEscapesTheLastByte()
+        {
+            // CRC 9B1B
+            Assert.Equal("1B 02 51 D7 9B 1B 04 1B 03", Encode("51D7"));
+        }
+
+        [Fact]
         public void RegistersOneAvailableGateway()
         {
             Usb3GatewayFactory gateway = Dongle.NewGateway();

@@ -53,5 +53,50 @@ namespace UsbGatewayFactory.Tests
 
             Assert.Equal(new[] { "5A00123456100401AABBCCDD", "560012345609" + "0300" }, Dongle.Sent());
         }
+
+        [Fact]
+        public void SetRFPasswordRequestSendEncodesAccessRights()
+        {
+            var factory = Dongle.NewFactory();
+            Dongle.Reply(WakeUpAnswer);
+            Dongle.Reply("00000001");
+            ClassesUsb.Range power = ClassesUsb.Range.High;
+
+            SetRFPasswordAnswer answer = SetRFPasswordRequest.Send(factory, Access, ref power, 0x10, PassCmd.WR_PASS_1, 0xAABBCCDD, Permissions.ReadOnly);
+
+            Assert.Equal("59000000100CAABBCCDD0181", Dongle.Sent().Last());
+            Assert.Equal(1ul, answer.Result);
+        }
+
+        [Fact]
+        public void ReadCollectedRequestSendReturnsTheCollectedLoggers()
+        {
+            var factory = Dongle.NewFactory();
+            Dongle.Reply("01" + "0240123456" + "01");
+
+            NodeInfo[] nodes = ReadCollectedRequest.Send(factory);
+
+            Assert.Equal(new[] { "44" }, Dongle.Sent());
+            NodeInfo node = Assert.Single(nodes);
+            Assert.Equal(0x123456u, node.SerialNumber);
+            Assert.Equal(RFNodeType.LoggerWEC_01, node.Type);
+            Assert.Equal(RSSI.RSSI_64, node.RSSI);
+            Assert.True(node.isHasOwnership);
+        }
+
+        [Fact]
+        public void GetDatalogReportRequestSendReturnsThePage()
+        {
+            var factory = Dongle.NewFactory();
+            Dongle.Reply("FFFFFFFFFF" + "123456" + new string('F', 24) + "30BE4580" + string.Concat(Enumerable.Repeat("A5", 256)));
+
+            GetDatalogReportAnswer answer = GetDatalogReportRequest.Send(factory);
+
+            Assert.Equal(new[] { "4A" }, Dongle.Sent());
+            Assert.Equal(0x123456u, answer.SerialNumber);
+            Assert.Equal(new DateTime(2026, 12, 1, 0, 0, 0, DateTimeKind.Utc), answer.MissionTimeStamp.Value.ToUniversalTime());
+            Assert.Equal(256, answer.Page.Length);
+            Assert.All(answer.Page, b => Assert.Equal(0xA5, b));
+        }
     }
 }

@@ -498,7 +498,7 @@ case Coding.Dictionary:
 		break;
 
 case Coding.Integer2:
-		UInt32 i2 = (UInt32)obj;
+		UInt32 i2 = Convert.ToUInt32(obj);
 		result.AddByte((byte)((i2 & 0xFF00) >> 8));
 		result.AddByte((byte)(i2 & 0x00FF));
 		break;

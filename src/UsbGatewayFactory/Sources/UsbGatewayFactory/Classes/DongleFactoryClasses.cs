@@ -42,6 +42,10 @@ namespace ClassesUsb
 
     public class SensorTypeFormat : SerializedStuct
     {
+        public SensorTypeFormat()
+        {
+        }
+
         public SensorTypeFormat(SensorType Type, DataFormat Format)
         {
             this.Type = Type;
