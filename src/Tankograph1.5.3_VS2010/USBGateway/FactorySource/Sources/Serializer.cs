@@ -552,7 +552,7 @@ case Coding.DateTime01012001:
 		{
 		DateTime datetime = (DateTime)obj;
 		datetime = datetime.ToUniversalTime();
-		if (datetime == DateTime.MinValue)
+		if ((DateTime)obj == DateTime.MinValue)
 		{	
 			result.AddByte(0);
 			result.AddByte(0);
