@@ -13,6 +13,8 @@ namespace ClassesUsb
                     return (Int32)((value + 100.0) * 10);
                 case DataFormat.RHUM_0_100:
                     return (Int32)(value * 10);
+                case DataFormat.VOLT_10mV:
+                    return (Int32)Math.Round(value * 100);
                 case DataFormat.AC_CURR_0_10A:
                     return (Int32)(value / 10.0);
                 case DataFormat.LIQUID_0_100:
@@ -41,7 +43,7 @@ namespace ClassesUsb
                 case DataFormat.RHUM_0_100:
                     return (Single)rawValue / 10.0f;
                 case DataFormat.VOLT_10mV:
-                    return (Single)rawValue * 10f;
+                    return (Single)rawValue / 100f;
                 case DataFormat.AC_CURR_0_10A:
                     return (Single)rawValue * 10.0f;
                 case DataFormat.LIQUID_0_100:
