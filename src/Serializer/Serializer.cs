@@ -462,11 +462,6 @@ switch(typeCoding)
 case Coding.Dictionary:
 		Type valueEnumType = fieldType.GetGenericArguments()[0];
 
-		Type[] types = {valueEnumType, typeof(Object)};
-
-		Type dictionaryType = typeof(Dictionary<,>).MakeGenericType(types);
-		
-
 		IDictionary dictionary = (IDictionary)obj;
 
 		int count = dictionary.Count;
@@ -813,8 +808,8 @@ default:
 
 
 	    case Coding.Array:
-		    byte array_len = (byte)data.readByte();
-		    Array some_array = Array.CreateInstance(fieldType.GetElementType(),(int)array_len);
+		    byte array_len = data.readByte();
+		    Array some_array = Array.CreateInstance(fieldType.GetElementType(),array_len);
 		    for(int i = 0;i < array_len ; i++)
 		    {
 			SerializedStuct arrayElement = fromStream(fieldType.GetElementType(),ref data);
@@ -824,8 +819,7 @@ default:
 		    return true;
 
 	    case Coding.Struct:
-		    SerializedStuct obj2 = fromStream(fieldType,ref data);
-		    result = obj2;
+		    result = fromStream(fieldType,ref data);
 		    return true;
 
 	    case Coding.Bits1:
@@ -920,7 +914,7 @@ default:
 		    return true;
 
 	    case Coding.Byte:
-		    result = (byte)data.readByte();
+		    result = data.readByte();
 		    return true;
 
 	    case Coding.BooleanByte:
@@ -944,14 +938,12 @@ default:
 
 	    case Coding.NullableDateTime01012001:
 		    {
-		    DateTime? nullableTime01012001 = new DateTime?(new DateTime(2001,1,1,0,0,0,DateTimeKind.Utc));
 		    long value2 = data.readInteger4();
 		    if (value2 == 0)
 			result = null;
 		    else
 		    {
-			DateTime time = nullableTime01012001.Value;
-		    	time = time.AddSeconds(value2);
+		    	DateTime time = new DateTime(2001,1,1,0,0,0,DateTimeKind.Utc).AddSeconds(value2);
 		    	result = time.ToLocalTime();
 		    }
 
