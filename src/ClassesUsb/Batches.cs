@@ -11,7 +11,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public byte Command //Constant "45h"
         {
-            get { return (byte)0x45; }
+            get { return 0x45; }
         }
         [SerializedType(Coding.Byte)]
         public byte Group //field
@@ -124,17 +124,17 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public byte OptionalFieldType // constant = 5
         {
-            get { return (byte)5; }
+            get { return 5; }
         }
         [SerializedType(Coding.Byte)]
         public byte StaticByte1 // constant = 14
         {
-            get { return (byte)14; }
+            get { return 14; }
         }
         [SerializedType(Coding.Byte)]
         public byte StaticByte2  // constant = 63
         {
-            get { return (byte)63; }
+            get { return 63; }
         }
     }
 
@@ -144,7 +144,7 @@ namespace ClassesUsb
 
         public byte Command //Constant "45h"
         {
-            get { return (byte)0x45; }
+            get { return 0x45; }
         }
         [SerializedType(Coding.Byte)]
         public byte Group //field
@@ -257,7 +257,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public byte OptionalFieldType // constant = 0x06
         {
-            get { return (byte)6; }
+            get { return 6; }
         }
         [SerializedType(Coding.Byte)]
         public byte Mask // OptionalFields: Mask
@@ -363,7 +363,7 @@ namespace ClassesUsb
 
         public byte Command //Constant "45h"
         {
-            get { return (byte)0x45; }
+            get { return 0x45; }
         }
         [SerializedType(Coding.Byte)]
         public byte Group //field
@@ -476,7 +476,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public byte SetAlarmOptionalField // constant - 2 
         {
-            get { return (byte)2; }
+            get { return 2; }
         }
         [SerializedType(Coding.NullableDateTime01012001)]
         public DateTime? MissionTimeStamp
@@ -523,7 +523,7 @@ namespace ClassesUsb
 
         public byte Command //Constant "45h"
         {
-            get { return (byte)0x45; }
+            get { return 0x45; }
         }
         [SerializedType(Coding.Byte)]
         public byte Group //field
@@ -636,7 +636,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public byte SetAlarmOptionalField // constant = 0x03
         {
-            get { return (byte)3; }
+            get { return 3; }
         }
         [SerializedType(Coding.Struct)]
         public AlarmTasks Task
@@ -647,10 +647,7 @@ namespace ClassesUsb
         [SerializedType(Coding.ReservedBytes, 2)]
         public byte[] Alarm1Message
         {
-            get { 
-                Byte[] reserved = new Byte[2];
-                return reserved;
-            }
+            get { return new Byte[2]; }
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ClassesUsb
 		[SerializedType(Coding.Byte)]
 		public Byte Command //constant = 0x00
 		{
-			get { return (Byte)0x00; }
+			get { return 0x00; }
 		}
 	}
 
@@ -19,7 +19,7 @@ namespace ClassesUsb
 		[SerializedType(Coding.Byte)]
 		public Byte Command //constant = 0x01
 		{
-			get { return (Byte)0x01; }
+			get { return 0x01; }
 		}
 	}
 
@@ -119,7 +119,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public Byte Command //constant = 0xD
         {
-            get { return (Byte)0xD; }
+            get { return 0xD; }
         }
         [SerializedType(Coding.Byte)]
         public Byte Reserved
@@ -195,7 +195,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public Byte Command //constant = 0x02
         {
-            get { return (Byte)0x02; }
+            get { return 0x02; }
         }
         [SerializedType(Coding.ReservedBytes, 1)]
         public Byte[] reserved { get { return null; } }
@@ -214,7 +214,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public Byte Command //constant = 0x04
         {
-            get { return (Byte)0x04; }
+            get { return 0x04; }
         }
         [SerializedType(Coding.ReservedBytes, 1)]
         public Byte[] reserved { get { return null; } }

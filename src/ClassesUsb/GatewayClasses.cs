@@ -39,7 +39,7 @@ namespace ClassesUsb
 
         public static int GetHexVal(char hex)
         {
-            int val = (int)hex;
+            int val = hex;
             return val - (val < 58 ? 48 : (val < 97 ? 55 : 87));
         }
 
@@ -414,8 +414,7 @@ namespace ClassesUsb
         public static NodeInfo[] Send(UsbGatewayFactory factory)
         {
             var Msg = new ReadCollectedRequest();
-            NodeInfo[] answer = factory.sendMessage(Msg).Nodes;
-            return answer; 
+            return factory.sendMessage(Msg).Nodes;
         }
 
     }
@@ -441,8 +440,7 @@ namespace ClassesUsb
 
         public static GetDatalogReportAnswer Send(UsbGatewayFactory factory)
         {
-            var answer = factory.sendMessage(new GetDatalogReportRequest());
-            return answer;
+            return factory.sendMessage(new GetDatalogReportRequest());
         }
 
     }

@@ -9,7 +9,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public byte Command //constant = 0x51
         {
-            get { return (byte)0x51; }
+            get { return 0x51; }
         }
         [SerializedType(Coding.Byte)]
         public byte Group // field ignored by firmware. set to '0'
@@ -111,7 +111,7 @@ namespace ClassesUsb
         [SerializedType(Coding.Byte)]
         public byte Command //constant = 0x52
         {
-            get { return (byte)0x52; }
+            get { return 0x52; }
         }
         [SerializedType(Coding.Byte)]
         public byte Group // field ignored by firmware. set to '0'
