@@ -153,8 +153,6 @@ namespace USB3GatewayFactory
             };
         }
 
-        private bool _IsAvailable = false;
-
         public override bool IsAvailable(string mac)
         {
             return device.IsAvailable();
