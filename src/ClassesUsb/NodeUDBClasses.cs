@@ -249,7 +249,7 @@ namespace ClassesUsb
         }
 
         [SerializedType(Coding.Byte)]
-        public BinaryUDBNo LogsUDBNo
+        public BinaryUDBNo BinaryUDBNo
         {
             get;
             set;
@@ -456,7 +456,7 @@ namespace ClassesUsb
         }
 
         [SerializedType(Coding.Byte)]
-        public BinaryUDBNo LogsUDBNo
+        public BinaryUDBNo BinaryUDBNo
         {
             get;
             set;
