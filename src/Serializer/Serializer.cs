@@ -990,12 +990,16 @@ default:
 		switch(codingType)
 		{
 		    case Coding.LengthAndBytes:
-			byte[] bytes = (byte[])entry.Value;
-			result+="    "+entry.Name+"["+bytes.Length+"] : "+bytes+"\n";
+		    case Coding.Length2AndBytes:
+			byte[] bytes = (byte[])entry.Value ?? new byte[0];
+			result+="    "+entry.Name+"["+bytes.Length+"] : "+SerializedStuct.ToHexString(bytes)+"\n";
 			break;
 
 		    case Coding.Struct:
-			result+=toString(entry.Value as SerializedStuct);
+			if (entry.Value == null)
+			    result+="    "+entry.Name+" : \n";
+			else
+			    result+=toString(entry.Value as SerializedStuct);
 			break;
 
 		    case Coding.ReservedBytes:

@@ -111,6 +111,15 @@ namespace UsbGatewayFactory.Tests
             Assert.Contains("    Type : Logger WEC-01\n", text);
             Assert.Contains("    RSSI : +31 dBm\n", text);
             Assert.Contains("    SerialNumber : 1193046\n", text);
+
+            var request = new StartLoggerBatchRequest { ReplyDescriptors = new[] { BatchFields.FLD_BVOLT }, Location = new byte[] { 0x41, 0x00 } };
+            text = Serializer.Serializer.toString(request);
+            Assert.Contains("    ReplyDescriptors[1] : 0A\n", text);
+            Assert.Contains("    Location[2] : 4100\n", text);
+            Assert.Contains("    MissionComment[0] : \n", text);
+
+            text = Serializer.Serializer.toString(SerializedStuct.fromString<GetNodeRevisionAnswer>("010203040240"));
+            Assert.Contains("    BootloaderRevision : \n", text);
         }
 
         // a library caller's own batch reply
