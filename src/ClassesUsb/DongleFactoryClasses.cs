@@ -143,7 +143,7 @@ namespace ClassesUsb
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 

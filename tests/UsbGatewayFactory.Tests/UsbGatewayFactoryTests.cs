@@ -1,8 +1,12 @@
 using System;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using ClassesUsb;
 using TempReport.API;
+using USB3GatewayFactory;
 using Xunit;
+using ZENLAVO_COM_WF;
 
 namespace UsbGatewayFactory.Tests
 {
@@ -24,6 +28,17 @@ namespace UsbGatewayFactory.Tests
             Assert.Equal(1, answer.EnCnt);
             Assert.Equal(5u, answer.TotalResets);
             Assert.Equal(4u, answer.LastResetDetachAttachCount);
+
+            // a failed send reaches the caller
+            Usb3GatewayFactory gateway = Dongle.NewGateway();
+            factory = new USBGatewayFactory.UsbGatewayFactory(gateway, "000000000000");
+            Task send = Task.Run(() => new DongleWatchdogRequest().Send(factory, DongleWatchdogCommands.Enable));
+            while (WinUSBDevice3.Sent.Count == 0)
+                Thread.Sleep(5);
+            gateway.UsedCanceledNotification();
+
+            var error = Assert.Throws<AggregateException>(() => send.Wait());
+            Assert.Equal("User canceled", error.InnerException.Message);
         }
 
         [Fact]
