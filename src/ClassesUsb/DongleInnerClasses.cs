@@ -154,6 +154,8 @@ namespace ClassesUsb
                 switch (Format)
                 {
                     case DataFormat.TEMP_M100_P309:
+                    case DataFormat.TEMP16_M202_P453:
+                    case DataFormat.TEMP15_M202_P453:
                         if (isActive)
                             return "sensor_temperature";
                         return "sensor_temperature_disabled_gif";

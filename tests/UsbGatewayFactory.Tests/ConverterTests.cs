@@ -53,6 +53,8 @@ namespace UsbGatewayFactory.Tests
             Assert.True(active.isActive);
             Assert.Equal("Temperature Sensor", active.iconTooltip);
             Assert.Equal("sensor_temperature", active.icon);
+            Assert.Equal("sensor_temperature", new SensorStruct { Type = SensorType.Temperature, Format = DataFormat.TEMP16_M202_P453, Value = 22750 }.icon);
+            Assert.Equal("sensor_temperature", new SensorStruct { Type = SensorType.Temperature, Format = DataFormat.TEMP15_M202_P453, Value = 11350 }.icon);
         }
     }
 }
